@@ -22,6 +22,8 @@ public class Game {
 		PlayerLoop.buildScene = name => { loaded.Add(name); scenes.Build(name); };
 		PlayerLoop.LoadLevel("MenuScene");
 		Frames(1, false);
+		loaded.Clear();
+		PlayerLoop.record.Clear();
 	}
 
 	public bool HasQuit {
