@@ -24,6 +24,7 @@ public class AK74MBehaviour : MonoBehaviour {
 	public float timeToReload;
 	public bool canReload = true;
 	public bool canAim = true;
+	public bool isEmpty;
 	public Animation AK74AimInAnimation;
 	
 	public TextMesh AK74Bullets;
@@ -90,10 +91,11 @@ public class AK74MBehaviour : MonoBehaviour {
 			
 			
 		}
-		if (AK74Ammo <1) {
+		if (AK74Ammo <1 && !isEmpty) {
 			animation.Play ("AK74EmptyAnimation");
 			
 		}
+		isEmpty = AK74Ammo <1;
 		
 		
 		

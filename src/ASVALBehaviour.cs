@@ -24,6 +24,7 @@ public class ASVALBehaviour : MonoBehaviour {
 	public Transform barrel;
 	public bool canReload = true;
 	public bool canAim = true;
+	public bool isEmpty;
 	public Animation ASVALAimInAnimation;
 	public Animation ASVALAimOutAnimation;
 	
@@ -89,10 +90,11 @@ public class ASVALBehaviour : MonoBehaviour {
 			
 			
 		}
-		if (ASVALAmmo <1) {
+		if (ASVALAmmo <1 && !isEmpty) {
 			animation.Play ("ASVALEmptyAnimation");
 			
 		}
+		isEmpty = ASVALAmmo <1;
 		
 		
 		

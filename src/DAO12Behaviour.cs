@@ -25,6 +25,7 @@ public class DAO12Behaviour : MonoBehaviour {
 	public float timeToShot;
 	public Animation SPASRecoilAnimation;
 	public bool canAim = true;
+	public bool isEmpty;
 	
 	public TextMesh DAO12Bullets;
 	
@@ -73,10 +74,11 @@ public class DAO12Behaviour : MonoBehaviour {
 			
 			
 		}
-		if (DAO12Ammo <1) {
+		if (DAO12Ammo <1 && !isEmpty) {
 			animation.Play ("DAO12EmptyAnimation");
 			
 		}
+		isEmpty = DAO12Ammo <1;
 		
 		
 		

@@ -23,6 +23,7 @@ public class L85Behaviour : MonoBehaviour {
 	public Transform barrel;
 	public bool canReload = true;
 	public bool canAim = true;
+	public bool isEmpty;
 	
 	public TextMesh L85Bullets;
 	
@@ -85,10 +86,11 @@ public class L85Behaviour : MonoBehaviour {
 			
 			
 		}
-		if (L85Ammo <1) {
+		if (L85Ammo <1 && !isEmpty) {
 			animation.Play ("L85EmptyAnimation");
 			
 		}
+		isEmpty = L85Ammo <1;
 		
 		
 		

@@ -23,6 +23,7 @@ public class M4A1Behaviour : MonoBehaviour {
 	public Transform barrel;
 	public bool canReload = true;
 	public bool canAim = true;
+	public bool isEmpty;
 	
 	public TextMesh M4A1Bullets;
 	
@@ -85,11 +86,12 @@ public class M4A1Behaviour : MonoBehaviour {
 			
 			
 		}
-		// The empty animation is replayed every frame while the magazine is at zero.
-		if (M4A1Ammo <1) {
+		// Played once, when the magazine runs dry, so that it cuts off no later reload or aim.
+		if (M4A1Ammo <1 && !isEmpty) {
 			animation.Play ("M4A1EmptyAnimation");
 			
 		}
+		isEmpty = M4A1Ammo <1;
 		
 		
 		

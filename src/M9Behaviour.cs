@@ -76,11 +76,12 @@ public class M9Behaviour : MonoBehaviour {
 			audio.PlayOneShot(NoAmmoAudio);
 		}
 
-		// Replayed every frame while empty.
-		if (M9Ammo <1) {
+		// Played once, when the magazine runs dry, so that it cuts off no later reload or aim.
+		if (M9Ammo <1 && !isEmpty) {
 			animation.Play ("M9EmptyReloadAnimation");
 			
 		}
+		isEmpty = M9Ammo <1;
 		
 	
 		

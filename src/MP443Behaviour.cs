@@ -33,6 +33,7 @@ public class MP443Behaviour : MonoBehaviour {
 	public Transform barrel;
 	
 	public bool canAim = true;
+	public bool isEmpty;
 	
 	// Use this for initialization
 	void Start () {
@@ -71,10 +72,11 @@ public class MP443Behaviour : MonoBehaviour {
 			audio.PlayOneShot(NoAmmoAudio);
 		}
 		
-		if(MP443Ammo < 1)
+		if(MP443Ammo < 1 && !isEmpty)
 		{
 			animation.Play("MP443EmptyAnimation");
 		}
+		isEmpty = MP443Ammo < 1;
 		
 		// A reload with rounds left sets ammo to 16, one more than the empty reload below. This
 		// block runs first, and the 16 it leaves keeps the next block from also running in this

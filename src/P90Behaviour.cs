@@ -33,6 +33,7 @@ public class P90Behaviour : MonoBehaviour {
 	public Transform barrel;
 	
 	public bool canAim = true;
+	public bool isEmpty;
 	
 	// Use this for initialization
 	void Start () {
@@ -86,10 +87,11 @@ public class P90Behaviour : MonoBehaviour {
 			audio.PlayOneShot(NoAmmoAudio);
 		}
 		
-		if(P90Ammo < 1)
+		if(P90Ammo < 1 && !isEmpty)
 		{
 			animation.Play("P90EmptyAnimation");
 		}
+		isEmpty = P90Ammo < 1;
 		
 		// Starting a reload does not change ammo; the count is set when the timer ends. Firing
 		// needs canReload, so no rounds are spent meanwhile.

@@ -33,6 +33,7 @@ public class PP19Behaviour : MonoBehaviour {
 	public Transform barrel;
 	
 	public bool canAim = true;
+	public bool isEmpty;
 	
 	// Use this for initialization
 	void Start () {
@@ -85,10 +86,11 @@ public class PP19Behaviour : MonoBehaviour {
 			audio.PlayOneShot(NoAmmoAudio);
 		}
 		
-		if(PP19Ammo < 1)
+		if(PP19Ammo < 1 && !isEmpty)
 		{
 			animation.Play("PP19EmptyAnimation");
 		}
+		isEmpty = PP19Ammo < 1;
 		
 		// A full magazine of 55 cannot be reloaded. Ammo is set only when the timer ends.
 		if(Cam.OnCursorStay("GunReloadButton") && Input.GetMouseButtonDown(0) && canReload && PP19Ammo < 55)

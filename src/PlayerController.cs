@@ -20,10 +20,10 @@ public class PlayerController : MonoBehaviour
         if (dir.sqrMagnitude > 1)
             dir.Normalize();
 
-        // Rotate takes degrees, so the turn is at most about 1 degree per second.
+        // Rotate takes degrees, so the turn is at most speed degrees per second.
         dir *= Time.deltaTime;
 
         // Rotate object
-        transform.Rotate(dir);
+        transform.Rotate(dir * speed);
     }
 }

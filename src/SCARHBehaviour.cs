@@ -33,6 +33,7 @@ public class SCARHBehaviour : MonoBehaviour {
 	public Transform barrel;
 	
 	public bool canAim = true;
+	public bool isEmpty;
 	
 	// Use this for initialization
 	void Start () {
@@ -86,10 +87,11 @@ public class SCARHBehaviour : MonoBehaviour {
 			audio.PlayOneShot(NoAmmoAudio);
 		}
 		
-		if(SCARHAmmo < 1)
+		if(SCARHAmmo < 1 && !isEmpty)
 		{
 			animation.Play("SCARHEmptyAnimation");
 		}
+		isEmpty = SCARHAmmo < 1;
 		
 		// Possible at any count up to the 21 cap. Ammo is set only when the timer ends.
 		if(Cam.OnCursorStay("GunReloadButton") && Input.GetMouseButtonDown(0) && canReload && SCARHAmmo < 21)

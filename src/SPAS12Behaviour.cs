@@ -33,6 +33,7 @@ public class SPAS12Behaviour : MonoBehaviour {
 	public Transform barrel;
 	
 	public bool canAim = true;
+	public bool isEmpty;
 	
 	// Use this for initialization
 	void Start () {
@@ -75,10 +76,11 @@ public class SPAS12Behaviour : MonoBehaviour {
 			audio.PlayOneShot(NoAmmoAudio);
 		}
 		
-		if(SPAS12Ammo < 1)
+		if(SPAS12Ammo < 1 && !isEmpty)
 		{
 			animation.Play("SPAS12EmptyAnimation");
 		}
+		isEmpty = SPAS12Ammo < 1;
 		
 		// Each tap loads one shell, up to 8, with no timer. Every tap replays the reload sound and
 		// animation.

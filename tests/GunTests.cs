@@ -52,8 +52,9 @@ public class GunTests {
 		shown = game.Run("tap GunFireButton");
 		Assert.Equal(dryFire, shown.Contains("NoAmmoAudio"));
 		Assert.DoesNotContain("ShotAudio", shown);
-
-		game.Run("tap GunReloadButton");
+		// The empty animation played when the last round went; it cuts off no aim or reload.
+		shown += game.Run("tap GunAimButton") + game.Run("tap GunReloadButton");
+		Assert.DoesNotContain("Empty", shown);
 		if (empty > 1) {
 			Assert.DoesNotContain("ShotAudio", game.Run("tap GunFireButton"));
 		}
@@ -79,10 +80,11 @@ public class GunTests {
 		Assert.Contains("angles: (0.00, 0.00, 0.00)\n", game.Run("drag 10 10 6"));
 
 		game.Run("tilt 0.5 0 60");
-		Assert.InRange(gun.localEulerAngles.y, 0.49f, 0.51f);
-		// A tilt longer than 1 is cut to 1: (-4, 3) turns as (-0.8, 0.6).
+		Assert.InRange(gun.localEulerAngles.y, 4.99f, 5.01f);
+		// At 10 degrees a second (the speed); a tilt longer than 1 is cut to 1: (-4, 3) turns as
+		// (-0.8, 0.6).
 		game.Run("tilt 3 4 60");
-		Assert.InRange(gun.localEulerAngles.x, 359.19f, 359.21f);
-		Assert.InRange(gun.localEulerAngles.y, 1.09f, 1.11f);
+		Assert.InRange(gun.localEulerAngles.x, 351.9f, 352.1f);
+		Assert.InRange(gun.localEulerAngles.y, 10.9f, 11.1f);
 	}
 }
