@@ -38,6 +38,8 @@ public class BulletBehaviour : MonoBehaviour {
 		if (coll.gameObject.tag == "Target") {
 			Destroy(coll.gameObject);
 			Destroy (this.gameObject);
+			// Read again, as other bullets may have scored since this one started.
+			score = PlayerPrefs.GetInt ("score");
 			score++;
 			// Saves after every hit because the range and menu read the score back from
 			// PlayerPrefs, not from this field.

@@ -11,7 +11,7 @@ public class TargetBehaviour : MonoBehaviour {
 	void Start () {
 		// Units per frame, not scaled by deltaTime, so on-screen speed follows frame rate.
 		targetSpeed = Random.Range(0.8f,1.5f);
-		// Each target reads the shared count once, when it spawns.
+		// Each target reads the shared count when it spawns, and again when it gets past.
 		pointsToLose = PlayerPrefs.GetInt("pointsToLose");
 	}
 	
@@ -22,8 +22,10 @@ public class TargetBehaviour : MonoBehaviour {
 		if(transform.position.x < 24)
 		{
 			Destroy(gameObject);
-			// The pre-decrement stores the reduced value. Destroy takes effect at end of frame, so
+			// Read again, as other targets may have lowered it since this one spawned. The
+			// pre-decrement stores the reduced value. Destroy takes effect at end of frame, so
 			// this line still runs.
+			pointsToLose = PlayerPrefs.GetInt("pointsToLose");
 			PlayerPrefs.SetInt("pointsToLose", --pointsToLose);
 		}
 	}

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -59,8 +60,11 @@ public class FiringRangeTests {
 		Assert.Contains("sounds: hornSound\n", shown);
 
 		int lives = 3;
+		int passed = 0;
 		while (Application.loadedLevelName == "FiringRange" && lives > 0) {
+			List<GameObject> targets = PlayerLoop.scene.Where(go => go.activeSelf && go.GetComponent<TargetBehaviour>() != null).ToList();
 			shown = game.Run("wait 1");
+			passed += targets.Count(go => !PlayerLoop.scene.Contains(go));
 			// Two targets can get through in one frame, each with its horn.
 			int lost = lives - range.pointsToLose;
 			if (lost > 0) {
@@ -69,6 +73,9 @@ public class FiringRangeTests {
 			}
 		}
 		Assert.True(lives <= 0);
+		// Targets alive at once each lower the stored count that the others left.
+		Assert.True(passed > 1);
+		Assert.Equal(-passed, PlayerPrefs.GetInt("pointsToLose"));
 		Assert.Equal(FiringRangeController.FiringRangeState.PLAYING, range.currentState);
 		game.Run("wait 1");
 		Assert.Equal(FiringRangeController.FiringRangeState.GAMEOVER, range.currentState);
