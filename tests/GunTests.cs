@@ -82,9 +82,9 @@ public class GunTests {
 		game.Run("tilt 0.5 0 60");
 		Assert.InRange(gun.localEulerAngles.y, 4.99f, 5.01f);
 		// At 10 degrees a second (the speed); a tilt longer than 1 is cut to 1: (-4, 3) turns as
-		// (-0.8, 0.6).
+		// (-0.8, 0.6), near (-8, 6) degrees once the turns about two axes are composed.
 		game.Run("tilt 3 4 60");
-		Assert.InRange(gun.localEulerAngles.x, 351.9f, 352.1f);
-		Assert.InRange(gun.localEulerAngles.y, 10.9f, 11.1f);
+		Assert.InRange(gun.localEulerAngles.x, 352.0f, 352.02f);
+		Assert.InRange(gun.localEulerAngles.y, 11.03f, 11.05f);
 	}
 }
