@@ -14,8 +14,7 @@ public class BulletBehaviour : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-		// Starts from the saved score so hits from several bullets add up rather than each bullet
-		// counting from zero.
+		// Starts from the saved score; each hit reads it again, so hits from several bullets add up.
 		score = PlayerPrefs.GetInt ("score");
 	
 	}
