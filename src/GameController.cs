@@ -230,7 +230,7 @@ public class GameController : MonoBehaviour {
 			Application.LoadLevel("GunPlayScene");
 			PlayerPrefs.SetString("ASVAL","True");
 			currentObj = Cam.getTransform();
-			PlayerPrefs.SetString("canADS","false");;
+			PlayerPrefs.SetString("canADS","false");
 			
 		}
 
