@@ -123,7 +123,7 @@ public class Scenes {
 		body.size = new Vector3(2, 10, 10);
 		controller.target.SetActive(false);
 		Transform[] spawns = new Transform[5];
-		for (int i = 0; i < 5; i++) {
+		for (int i = 0; i < spawns.Length; i++) {
 			spawns[i] = new GameObject("SpawnLocation" + (i + 1)).transform;
 			spawns[i].position = new Vector3(200, 0, i * 2 - 4);
 		}
